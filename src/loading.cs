@@ -1,0 +1,18 @@
+using System;
+using Boo.Lang.Runtime;
+using UnityEngine;
+using UnityScript.Lang;
+
+[Serializable]
+public class loading : MonoBehaviour
+{
+	/// <summary>
+	/// It loads the build index stored in PlayerPrefs. If the key was never set, GetInt returns 0
+	/// and scene 0 is loaded.
+	/// </summary>
+	public virtual void Start()
+	{
+		Debug.Log(RuntimeServices.op_Addition("[loadingScene] [start] levelToLoadDuringLoadingScene = ", PlayerPrefs.GetInt("levelToLoadDuringLoadingScene")));
+		Application.LoadLevel(PlayerPrefs.GetInt("levelToLoadDuringLoadingScene"));
+	}
+}
