@@ -43,7 +43,7 @@ public class basslineScript : MonoBehaviour
 			var controller = (GameObject)null;
 			controller = GameObject.Find ("musicController");
 			var ActiveMusicEditor = (musicEditor)controller.GetComponent ("musicEditor");
-			ActiveMusicEditor.writeBass (noteNumber, gameObject.name, myInstrument, xPos, yPos);
+			writeKey (ActiveMusicEditor, noteNumber, xPos, yPos);
 			if (onOff) {
 				gameObject.GetComponent<Renderer> ().material = ActiveMusicEditor.noteColor (gameObject.name);
 			} else {
@@ -52,5 +52,13 @@ public class basslineScript : MonoBehaviour
 			// Reset so the next click must qualify again.
 			activate = false;
 		}
+	}
+
+	/// <summary>
+	/// Stores the key in the bass line; notelineScript, the treble twin, writes the treble line.
+	/// </summary>
+	public virtual void writeKey (musicEditor ActiveMusicEditor, int noteNumber, float xPos, float yPos)
+	{
+		ActiveMusicEditor.writeBass (noteNumber, gameObject.name, myInstrument, xPos, yPos);
 	}
 }

@@ -958,8 +958,7 @@ public class musicEditor : MonoBehaviour
 			}
 			else
 			{
-				// noteArray is static and is not cleared before Push, so single-note slots build
-				// up across calls.
+				noteArray.Clear();
 				noteArray.Push(noteFix);
 				noteArrayLength = 1;
 			}
@@ -975,6 +974,7 @@ public class musicEditor : MonoBehaviour
 		   	}
 		   	else
 		   	{
+		   		bassArray.Clear();
 		   		bassArray.Push(bassFix);
 		   		bassArrayLength = 1;
 		   	}
@@ -1172,12 +1172,12 @@ public class musicEditor : MonoBehaviour
 							currentSong[noteNum] += "+" + tempTarget[p];
 						}
 					}
-					
-					if((string)currentSong[noteNum] == string.Empty)
-	   				{
-	   					currentSong[noteNum] = "rraa";
-	   				}
 
+   				}
+				
+				if((string)currentSong[noteNum] == string.Empty)
+   				{
+   					currentSong[noteNum] = "rraa";
    				}
 				
 	   		}
@@ -1322,12 +1322,12 @@ public class musicEditor : MonoBehaviour
 							currentBass[noteNum] += "+" + tempTarget[p];
 						}
 					}
-					
-					if((string)currentBass[noteNum] == string.Empty)
-	   				{
-	   					currentBass[noteNum] = "rraa";
-	   				}
 
+   				}
+				
+				if((string)currentBass[noteNum] == string.Empty)
+   				{
+   					currentBass[noteNum] = "rraa";
    				}
 				
 	   		}
