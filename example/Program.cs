@@ -33,7 +33,7 @@ public static class Program
 	}
 
 	/// <summary>Runs one command, at least one frame; false for quit.</summary>
-	private static bool Command (string line)
+	public static bool Command (string line)
 	{
 		string[] words = line.Split (' ', 2, StringSplitOptions.RemoveEmptyEntries);
 		string argument = words.Length > 1 ? words [1].Trim () : string.Empty;
@@ -45,6 +45,8 @@ public static class Program
 				Console.WriteLine ("no control \"" + argument + "\" on screen");
 				Engine.click = null;
 			}
+			// One more frame, so that the Updates serve what the click asked for.
+			Engine.Frame ();
 			break;
 		case "slide":
 			Engine.slide = float.Parse (argument, CultureInfo.InvariantCulture);

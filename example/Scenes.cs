@@ -117,12 +117,13 @@ public static class Scenes
 		hud.bbcontrol = new GameObject ("bbcontrol");
 		hud.bbcontrol.AddComponent<bbcontrol> ().hud = hud;
 
-		// The world "add line" button rides with the camera, in the view's top right corner.
+		// The world "add line" button rides with the camera, in the view's top right corner and in
+		// front of the staff.
 		GameObject addLine = new GameObject ("addLineButton");
 		addLine.AddComponent<addLineButton> ();
 		addLine.AddComponent<BoxCollider> ().size = new Vector3 (4, 2, 1);
 		addLine.transform.parent = cameraObject.transform;
-		addLine.transform.localPosition = new Vector3 (18, 17, 20);
+		addLine.transform.localPosition = new Vector3 (18, 17, 5);
 	}
 
 	/// <summary>A note block: ten keys from g4 down to e3, each with its tag, collider and key script.</summary>
