@@ -13,8 +13,9 @@ public class JobTests : Session
 	[Fact]
 	public void MainMenuStartBeepsShowsTheLoadingTextAndOpensTheEditor ()
 	{
-		string output = Start ("menu", "click Start", "objects loadingText", "wait 1", "click Other Apps");
+		string output = Start ("menu", "click Start", "click Start", "objects loadingText", "wait 1");
 		Assert.Contains ("[audio] play beep volume 1", output);
+		Assert.Contains ("no control \"Start\" on screen", output);
 		Assert.Contains ("loadingText (0, 0, 0)", output);
 		Assert.Contains ("[scene] music_editor", output);
 		Assert.Equal (1, PlayerPrefs.GetInt ("levelToLoadDuringLoadingScene"));
