@@ -25,7 +25,7 @@ public static class Program
 			Console.WriteLine ("no scene \"" + scene + "\"");
 			return;
 		}
-		Engine.LoadLevel (index);
+		Application.LoadLevel (index);
 		Engine.Frame ();
 		string line;
 		while ((line = input.ReadLine ()) != null && Command (line.Trim ())) {

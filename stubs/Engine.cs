@@ -32,11 +32,6 @@ namespace UnityEngine
 		/// <summary>The controls drawn in the last GUI pass, one a line.</summary>
 		public static List<string> controls = new List<string> ();
 
-		public static void LoadLevel (int index)
-		{
-			pendingScene = index;
-		}
-
 		/// <summary>Takes an object out of the scene, to serve as a prefab for Instantiate.</summary>
 		public static GameObject Prefab (GameObject obj)
 		{
@@ -137,18 +132,14 @@ namespace UnityEngine
 		}
 
 		/// <summary>Calls a method of that name with no parameters, where the behaviour has one; an exception is printed.</summary>
-		internal static bool Call (MonoBehaviour behaviour, string methodName)
+		internal static void Call (MonoBehaviour behaviour, string methodName)
 		{
 			MethodInfo method = behaviour.GetType ().GetMethod (methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null);
-			if (method == null) {
-				return false;
-			}
 			try {
-				method.Invoke (behaviour, null);
+				method?.Invoke (behaviour, null);
 			} catch (TargetInvocationException e) {
 				Console.WriteLine ("[exception] " + e.InnerException);
 			}
-			return true;
 		}
 
 		internal static void Resume (MonoBehaviour behaviour, IEnumerator routine)

@@ -116,14 +116,11 @@ namespace UnityEngine
 			return component;
 		}
 
+		/// <summary>Calls the method on every behaviour of this object that has it.</summary>
 		public void SendMessage (string methodName, SendMessageOptions options)
 		{
-			bool received = false;
 			foreach (MonoBehaviour behaviour in components.OfType<MonoBehaviour> ().ToList ()) {
-				received |= Engine.Call (behaviour, methodName);
-			}
-			if (!received && options == SendMessageOptions.RequireReceiver) {
-				Debug.Log ("SendMessage " + methodName + " has no receiver!");
+				Engine.Call (behaviour, methodName);
 			}
 		}
 

@@ -95,7 +95,6 @@ namespace UnityEngine
 
 	public enum SendMessageOptions
 	{
-		RequireReceiver,
 		DontRequireReceiver
 	}
 
