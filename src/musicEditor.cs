@@ -578,6 +578,8 @@ public class musicEditor : MonoBehaviour
 		
 		clearAllData();
 		
+		currentLine = 0;
+		
 		createLine();
 		createBassLine();
 		

@@ -170,10 +170,13 @@ public class JobTests : Session
 	[Fact]
 	public void ClearAllEmptiesTheSongAfterTheFade ()
 	{
-		Start ("music_editor", "press /n_0/c4", "click New Line", "wait 2", "click Clear All", "wait 4");
+		Start ("music_editor", "press /n_0/c4", "click New Line", "wait 2", "click New Line", "wait 2", "click Clear All", "wait 4");
 		Assert.Equal (Enumerable.Repeat ("rraa", 16), Enumerable.Range (0, 16).Select (Slot));
 		Assert.Equal (16, musicEditor.currentSong.length);
 		Assert.Null (GameObject.Find ("n0c4"));
+		Assert.Contains ("Label \"Page 1 / 1\"", Do ("screen"));
+		Do ("click Clear All", "wait 4", "press /n_1/c4");
+		Assert.Equal ("c4aa", Slot (1));
 		Assert.Contains ("Label \"Page 1 / 1\"", Do ("screen"));
 	}
 
