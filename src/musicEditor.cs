@@ -937,10 +937,12 @@ public class musicEditor : MonoBehaviour
 	
 	/// <summary>
 	/// This plays one slot per call and schedules itself with Invoke. songNumber is the slot cursor
-	/// and keeps its value between pauses.
+	/// and keeps its value between pauses. A call cancels any step still pending, so a quick
+	/// restart after a stop does not leave two chains playing.
 	/// </summary>
 	public virtual void playSong()
 	{
+		CancelInvoke("playSong");
 		
 		float temptemp = editor_HUD.sliderTempo;
 		

@@ -91,8 +91,7 @@ namespace UnityEngine
 				Call (Started (behaviour), "Update");
 			}
 			foreach (var due in invokes.Where (i => i.at <= Time.time + 1e-4f).OrderBy (i => i.at).ToList ()) {
-				invokes.Remove (due);
-				if (!due.who.destroyed) {
+				if (invokes.Remove (due) && !due.who.destroyed) {
 					Call (due.who, due.method);
 				}
 			}

@@ -219,6 +219,11 @@ namespace UnityEngine
 			Engine.invokes.Add ((this, methodName, Time.time + time));
 		}
 
+		public void CancelInvoke (string methodName)
+		{
+			Engine.invokes.RemoveAll (i => i.who == this && i.method == methodName);
+		}
+
 		/// <summary>Runs the routine to its first yield now; Engine resumes it.</summary>
 		public void StartCoroutine_Auto (IEnumerator routine)
 		{

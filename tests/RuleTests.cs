@@ -20,8 +20,9 @@ public class RuleTests : Session
 	[Fact]
 	public void SpaceCutsOffTheSoundAndTogglesPlay ()
 	{
-		Start ("music_editor", "press /n_0/c4");
+		Start ("music_editor", "press /n_0/c4", "press /n_1/d4", "press /n_2/e4", "press /n_3/f4");
 		Assert.Equal (new[] { "[audio] stop", "[audio] play piano c4 volume 1" }, Lines (Do ("key space", "wait 0.1"), "[audio]"));
+		Assert.Equal (new[] { "[audio] stop", "[audio] play piano d4 volume 1", "[audio] play piano e4 volume 1" }, Lines (Do ("key space", "key space", "wait 0.4"), "[audio]"));
 		Assert.True (musicEditor.songIsPlaying);
 		Do ("key space", "wait 0.5");
 		Assert.False (musicEditor.songIsPlaying);
