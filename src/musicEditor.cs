@@ -484,6 +484,7 @@ public class musicEditor : MonoBehaviour
 		totalLines = 0;
 		totalBassLines = 0;
 		currentLength = 0;
+		songNumber = 0;
 		noteCount = 0;
 		bassCount = 0;
 		songTitle = string.Empty;
@@ -612,9 +613,19 @@ public class musicEditor : MonoBehaviour
 		dataImport();
 		
 		// This assumes 16 slots per line, which matches createLine adding 16 rests to each
-		// data-only line.
-		totalLines = (int)Mathf.Ceil(currentSong.length / 16);
+		// data-only line. A last partial line counts, and is filled with rests.
+		totalLines = (int)Mathf.Ceil(currentSong.length / 16f);
 		totalBassLines = totalLines;
+		
+		while(currentSong.length < totalLines * 16)
+		{
+			currentSong.Push("rraa");
+		}
+		while(currentBass.length < totalLines * 16)
+		{
+			currentBass.Push("rraa");
+		}
+		currentLength = currentSong.length;
 		
 		currentLine = 0;
 		
@@ -765,7 +776,8 @@ public class musicEditor : MonoBehaviour
 	
 	/// <summary>
 	/// songIsLoading makes createLine and createBassLine fill their slots from songNote and
-	/// songBass instead of rests. Here the division is in floating point, so 20 slots give 2 lines.
+	/// songBass instead of rests, until the song's lines are built. Here the division is in
+	/// floating point, so 20 slots give 2 lines.
 	/// </summary>
 	public virtual void renderSong()
 	{
@@ -781,6 +793,7 @@ public class musicEditor : MonoBehaviour
 			createBassLine();
 		}
 		
+		songIsLoading = false;
 	}
 	
 	
@@ -1198,6 +1211,10 @@ public class musicEditor : MonoBehaviour
 	   			checkNoteS2 = GameObject.Find("/" + currentNoteSelected.name + "/2d_music_note");
 	   			checkNoteS2.GetComponent<Renderer>().material.mainTexture = findTextureSet(instru);
 
+	   			if((string)currentSong[noteNum] != string.Empty)
+	   			{
+	   				currentSong[noteNum] += "+";
+	   			}
 	   			currentSong[noteNum] = currentSong[noteNum] + noteKey + instrument;
 	   			
 	   			/// Test Sound
@@ -1348,6 +1365,10 @@ public class musicEditor : MonoBehaviour
 	   			checkB2 = GameObject.Find("/" + currentBassSelected.name + "/2d_music_note");
 	   			checkB2.GetComponent<Renderer>().material.mainTexture = findTextureSet(instru);
 
+	   			if((string)currentBass[noteNum] != string.Empty)
+	   			{
+	   				currentBass[noteNum] += "+";
+	   			}
 	   			currentBass[noteNum] = currentBass[noteNum] + noteKey + instrument;
 	   			
 	   			/// Test Sound

@@ -73,6 +73,8 @@ public class JobTests : Session
 		Assert.Equal ("rraa", Slot (2));
 		Do ("press /b_2/g3");
 		Assert.Equal ("rraa", (string)musicEditor.currentBass [2]);
+		Do ("press /b_2/g3", "press /b_2/e3", "press /b_2/g3");
+		Assert.Equal ("e3aa", (string)musicEditor.currentBass [2]);
 	}
 
 	[Fact]
@@ -178,6 +180,9 @@ public class JobTests : Session
 		Do ("click Clear All", "wait 4", "press /n_1/c4");
 		Assert.Equal ("c4aa", Slot (1));
 		Assert.Contains ("Label \"Page 1 / 1\"", Do ("screen"));
+		Start ("music_editor", "click New Line", "wait 2", "click Play", "wait 5.5", "click Pause", "click Clear All", "wait 4");
+		Assert.DoesNotContain ("[exception]", Do ("click Play"));
+		Assert.Equal (PositionOf ("n_0").x, PositionOf ("meter1").x);
 	}
 
 	[Fact]
@@ -209,6 +214,10 @@ public class JobTests : Session
 		Assert.Equal ("f3aa", (string)musicEditor.currentBass [16]);
 		Assert.Equal (PositionOf ("/n_17/d4").y, PositionOf ("n17d4").y);
 		Assert.True (GameObject.Find ("/b_16/f3").GetComponent<basslineScript> ().onOff);
+		PlayerPrefs.SetString ("savedID 2", "Song,7" + string.Concat (Enumerable.Repeat (",rraa", 19)) + ",d4aa,Line2,e3aa");
+		Assert.Contains ("Label \"Page 1 / 2\"", Do ("click Import", "click savedID 2", "wait 4", "screen"));
+		Assert.Equal (32, musicEditor.currentBass.length);
+		Assert.NotNull (GameObject.Find ("n19d4"));
 	}
 
 	[Fact]
