@@ -13,8 +13,7 @@ public class addLineButton : MonoBehaviour
 
 	public virtual void OnMouseDown ()
 	{
-		var controller = (GameObject)null;
-		controller = GameObject.Find ("musicController");
+		var controller = GameObject.Find ("musicController");
 		var ActiveMusicEditor = (musicEditor)controller.GetComponent ("musicEditor");
 		ActiveMusicEditor.createLine ();
 		// Adds a regular note line first, then its bass line, through the single musicEditor on

@@ -40,8 +40,7 @@ public class basslineScript : MonoBehaviour
 			// instrument now selected.
 			myInstrument = musicEditor.instrument;
 			musicEditor.currentNoteLine = gameObject.name;
-			var controller = (GameObject)null;
-			controller = GameObject.Find ("musicController");
+			var controller = GameObject.Find ("musicController");
 			var ActiveMusicEditor = (musicEditor)controller.GetComponent ("musicEditor");
 			writeKey (ActiveMusicEditor, noteNumber, xPos, yPos);
 			if (onOff) {

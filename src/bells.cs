@@ -18,8 +18,7 @@ public class bells : MonoBehaviour {
     /// </summary>
     public virtual void OnGUI () {
 		
-		GameObject instruments = null; // find the empty to store everything
-		instruments = GameObject.Find("instrument_piano");
+		GameObject instruments = GameObject.Find("instrument_piano"); // find the empty to store everything
 		music_loader loader = (music_loader)instruments.GetComponent("music_loader");
 		/// **********************************************************************
 		GUI.skin = ingame_skin;

@@ -21,8 +21,7 @@ public class chiptune : MonoBehaviour {
     /// </summary>
     public virtual void OnGUI () {
 		
-		GameObject instruments = null; // find the empty to store everything
-		instruments = GameObject.Find("instrument_piano");
+		GameObject instruments = GameObject.Find("instrument_piano"); // find the empty to store everything
 		// Looked up by name on every GUI event, so "instrument_piano" must exist while this panel
 		// is active.
 		music_loader loader = (music_loader)instruments.GetComponent("music_loader");

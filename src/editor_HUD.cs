@@ -147,8 +147,7 @@ public class editor_HUD : MonoBehaviour {
 		various _various = (various)gameObject.GetComponent("various");
 		_various.ingame_skin = instrument_skin;
 		_various.tooltip_skin = tooltip_skin;
-		GameObject music_ = null;
-		music_ = GameObject.Find("musicController");
+		GameObject music_ = GameObject.Find("musicController");
 		musicEditor _musicEditor = (musicEditor)music_.GetComponent("musicEditor");
 		// Starts with the clear fade and sets hasMenu, so Zoom and the menu buttons stay blocked
 		// until musicEditor clears hasMenu.
@@ -161,8 +160,7 @@ public class editor_HUD : MonoBehaviour {
 	/// Draws the command column, then the instrument bar, each with its own skin.
 	/// </summary>
 	public new virtual void OnGUI() {
-		GameObject music_ = null;
-		music_ = GameObject.Find("musicController");
+		GameObject music_ = GameObject.Find("musicController");
 		musicEditor _musicEditor = (musicEditor)music_.GetComponent("musicEditor");
 		// A tool switch waits until the side fade is fully opaque, so the swap happens behind the
 		// cover; toolLoad then fades back in.

@@ -48,8 +48,7 @@ public class editor_instruments : MonoBehaviour {
 	/// Shows the selected instrument icon in the top-right box above the side bar.
 	/// </summary>
 	public new virtual void OnGUI() {
-		GameObject instrumenti = null;
-		instrumenti = GameObject.Find("instrument_piano");
+		GameObject instrumenti = GameObject.Find("instrument_piano");
 		Component scriptInstrumenti = instrumenti.GetComponent("music_loader");
 		float tipPercentage = 0.15f;
 		float tipScreenX = Screen.width;
@@ -66,8 +65,7 @@ public class editor_instruments : MonoBehaviour {
 	/// note so the choice is heard.
 	/// </summary>
 	public virtual void selectInstrument(string instru, Texture2D icon, string title) {
-		GameObject music_ = null;
-		music_ = GameObject.Find("musicController");
+		GameObject music_ = GameObject.Find("musicController");
 		musicEditor _musicEditor = (musicEditor)music_.GetComponent("musicEditor");
 		musicEditor.instrument = instru;
 		selectedTool = icon;

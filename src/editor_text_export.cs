@@ -15,8 +15,7 @@ public class editor_text_export : MonoBehaviour {
 	/// bass notes, all comma separated.
 	/// </summary>
 	public new virtual void OnGUI() {
-		string text_to_write = null;
-		text_to_write = "Song Title,";
+		string text_to_write = "Song Title,";
 		// Tempo is written as 10 minus the slider value, matching the Tempo label in editor_HUD.
 		text_to_write = RuntimeServices.op_Addition(text_to_write, RuntimeServices.op_Addition((10 - editor_HUD.sliderTempo) as object, ","));
 		text_to_write = RuntimeServices.op_Addition(text_to_write, musicEditor.currentSong.join(","));

@@ -21,8 +21,7 @@ public class percussion : MonoBehaviour {
     /// </summary>
     public virtual void OnGUI () {
 		
-		GameObject instruments = null; // find the empty to store everything
-		instruments = GameObject.Find("instrument_piano");
+		GameObject instruments = GameObject.Find("instrument_piano"); // find the empty to store everything
 		// "instrument_piano" holds the data for every instrument, not only the piano.
 		music_loader loader = (music_loader)instruments.GetComponent("music_loader");
 		/// **********************************************************************

@@ -29,9 +29,8 @@ public class synths : MonoBehaviour
 	/// </summary>
 	public virtual void OnGUI()
 	{
-		GameObject pianoObject = null;
-		pianoObject = GameObject.Find("instrument_piano");
-		music_loader music_loader = (music_loader)(object)pianoObject.GetComponent("music_loader");
+		GameObject pianoObject = GameObject.Find("instrument_piano");
+		music_loader music_loader = (music_loader)pianoObject.GetComponent("music_loader");
 		// The in-game skin is applied only for this panel. The tooltip skin is put back at the
 		// end, so GUI code that runs later sees it.
 		GUI.skin = ingame_skin;
@@ -40,93 +39,93 @@ public class synths : MonoBehaviour
 		GUILayout.BeginArea(new Rect(editor_HUD.toolHudX, editor_HUD.toolHudY, editor_HUD.toolHudWidth, editor_HUD.toolHudHeight));
 		// The vertical scrollbar is always shown (third argument true), and the horizontal one
 		// only when the content needs it.
-		scrollPosition = GUILayout.BeginScrollView(scrollPosition, false, true, (GUILayoutOption)(object)GUILayout.Width(editor_HUD.toolScrollWidth), (GUILayoutOption)(object)GUILayout.Height(editor_HUD.toolScrollHeight));
-		GUILayout.BeginVertical((GUILayoutOption)(object)GUILayout.MinWidth(editor_HUD.toolHudVertical));
-		GUILayout.BeginHorizontal((GUILayoutOption[])(object)new GUILayoutOption[0]);
+		scrollPosition = GUILayout.BeginScrollView(scrollPosition, false, true, GUILayout.Width(editor_HUD.toolScrollWidth), GUILayout.Height(editor_HUD.toolScrollHeight));
+		GUILayout.BeginVertical(GUILayout.MinWidth(editor_HUD.toolHudVertical));
+		GUILayout.BeginHorizontal();
 			// The third GUIContent value is the tooltip. The fixed width of bScaleX keeps every
 			// button in this list the same size.
-			if (GUILayout.Button(new GUIContent(music_loader.synthhor.title, (Texture)(object)music_loader.synthhor.icon, music_loader.synthhor.description), (GUILayoutOption)(object)GUILayout.Width((float)bScaleX)))
+			if (GUILayout.Button(new GUIContent(music_loader.synthhor.title, music_loader.synthhor.icon, music_loader.synthhor.description), GUILayout.Width(bScaleX)))
 		{
 			// currentTIP changes only on a click, never on hover, so it keeps the last selection's
 			// description.
 			currentTIP = music_loader.synthhor.description;
 			// The two-letter code is the value musicEditor.instrument receives. It must stay
 			// paired with the same loader entry in every picker: "av" here and in the mixed set.
-			selectInstrument("av", (Texture2D)(object)music_loader.synthhor.icon, music_loader.synthhor.title);
+			selectInstrument("av", music_loader.synthhor.icon, music_loader.synthhor.title);
 		}
 		
 		GUILayout.EndHorizontal();
-		GUILayout.BeginHorizontal((GUILayoutOption[])(object)new GUILayoutOption[0]);
-			if (GUILayout.Button(new GUIContent(music_loader.zap.title, (Texture)(object)music_loader.zap.icon, music_loader.zap.description), (GUILayoutOption)(object)GUILayout.Width((float)bScaleX)))
+		GUILayout.BeginHorizontal();
+			if (GUILayout.Button(new GUIContent(music_loader.zap.title, music_loader.zap.icon, music_loader.zap.description), GUILayout.Width(bScaleX)))
 		{
 			currentTIP= music_loader.zap.description;
-			selectInstrument("bn", (Texture2D)(object)music_loader.zap.icon, music_loader.zap.title);
+			selectInstrument("bn", music_loader.zap.icon, music_loader.zap.title);
 		}
 		
 		GUILayout.EndHorizontal();
-		GUILayout.BeginHorizontal((GUILayoutOption[])(object)new GUILayoutOption[0]);
-			if (GUILayout.Button(new GUIContent(music_loader.technostab.title, (Texture)(object)music_loader.technostab.icon, music_loader.technostab.description), (GUILayoutOption)(object)GUILayout.Width((float)bScaleX)))
+		GUILayout.BeginHorizontal();
+			if (GUILayout.Button(new GUIContent(music_loader.technostab.title, music_loader.technostab.icon, music_loader.technostab.description), GUILayout.Width(bScaleX)))
 		{
 			currentTIP= music_loader.technostab.description;
-			selectInstrument("bm", (Texture2D)(object)music_loader.technostab.icon, music_loader.technostab.title);
+			selectInstrument("bm", music_loader.technostab.icon, music_loader.technostab.title);
 		}
 		
 		GUILayout.EndHorizontal();
-		GUILayout.BeginHorizontal((GUILayoutOption[])(object)new GUILayoutOption[0]);
-			if (GUILayout.Button(new GUIContent(music_loader.synthbass.title, (Texture)(object)music_loader.synthbass.icon, music_loader.synthbass.description), (GUILayoutOption)(object)GUILayout.Width((float)bScaleX)))
+		GUILayout.BeginHorizontal();
+			if (GUILayout.Button(new GUIContent(music_loader.synthbass.title, music_loader.synthbass.icon, music_loader.synthbass.description), GUILayout.Width(bScaleX)))
 		{
 			currentTIP= music_loader.synthbass.description;
-			selectInstrument("bl", (Texture2D)(object)music_loader.synthbass.icon, music_loader.synthbass.title);
+			selectInstrument("bl", music_loader.synthbass.icon, music_loader.synthbass.title);
 		}
 		
 		GUILayout.EndHorizontal();
-		GUILayout.BeginHorizontal((GUILayoutOption[])(object)new GUILayoutOption[0]);
-			if (GUILayout.Button(new GUIContent(music_loader.rave.title, (Texture)(object)music_loader.rave.icon, music_loader.rave.description), (GUILayoutOption)(object)GUILayout.Width((float)bScaleX)))
+		GUILayout.BeginHorizontal();
+			if (GUILayout.Button(new GUIContent(music_loader.rave.title, music_loader.rave.icon, music_loader.rave.description), GUILayout.Width(bScaleX)))
 		{
 			currentTIP= music_loader.rave.description;
-			selectInstrument("bj", (Texture2D)(object)music_loader.rave.icon, music_loader.rave.title);
+			selectInstrument("bj", music_loader.rave.icon, music_loader.rave.title);
 		}
 		
 		GUILayout.EndHorizontal();
-		GUILayout.BeginHorizontal((GUILayoutOption[])(object)new GUILayoutOption[0]);
-			if (GUILayout.Button(new GUIContent(music_loader.squelb.title, (Texture)(object)music_loader.squelb.icon, music_loader.squelb.description), (GUILayoutOption)(object)GUILayout.Width((float)bScaleX)))
+		GUILayout.BeginHorizontal();
+			if (GUILayout.Button(new GUIContent(music_loader.squelb.title, music_loader.squelb.icon, music_loader.squelb.description), GUILayout.Width(bScaleX)))
 		{
 			currentTIP = music_loader.squelb.description;
-			selectInstrument("bk", (Texture2D)(object)music_loader.squelb.icon, music_loader.squelb.title);
+			selectInstrument("bk", music_loader.squelb.icon, music_loader.squelb.title);
 		}
 		
 		GUILayout.EndHorizontal();
-		GUILayout.BeginHorizontal((GUILayoutOption[])(object)new GUILayoutOption[0]);
-			if (GUILayout.Button(new GUIContent(music_loader.laser.title, (Texture)(object)music_loader.laser.icon, music_loader.laser.description), (GUILayoutOption)(object)GUILayout.Width((float)bScaleX)))
+		GUILayout.BeginHorizontal();
+			if (GUILayout.Button(new GUIContent(music_loader.laser.title, music_loader.laser.icon, music_loader.laser.description), GUILayout.Width(bScaleX)))
 		{
 			currentTIP = music_loader.laser.description;
-			selectInstrument("bi", (Texture2D)(object)music_loader.laser.icon, music_loader.laser.title);
+			selectInstrument("bi", music_loader.laser.icon, music_loader.laser.title);
 		}
 		
 		GUILayout.EndHorizontal();
-		GUILayout.BeginHorizontal((GUILayoutOption[])(object)new GUILayoutOption[0]);
-			if (GUILayout.Button(new GUIContent(music_loader.bugwater.title, (Texture)(object)music_loader.bugwater.icon, music_loader.bugwater.description), (GUILayoutOption)(object)GUILayout.Width((float)bScaleX)))
+		GUILayout.BeginHorizontal();
+			if (GUILayout.Button(new GUIContent(music_loader.bugwater.title, music_loader.bugwater.icon, music_loader.bugwater.description), GUILayout.Width(bScaleX)))
 		{
 			currentTIP= music_loader.bugwater.description;
-			selectInstrument("bh", (Texture2D)(object)music_loader.bugwater.icon, music_loader.bugwater.title);
+			selectInstrument("bh", music_loader.bugwater.icon, music_loader.bugwater.title);
 		}
 		
 		GUILayout.EndHorizontal();
-		GUILayout.BeginHorizontal((GUILayoutOption[])(object)new GUILayoutOption[0]);
-			if (GUILayout.Button(new GUIContent(music_loader.steelyec.title, (Texture)(object)music_loader.steelyec.icon, music_loader.steelyec.description), (GUILayoutOption)(object)GUILayout.Width((float)bScaleX)))
+		GUILayout.BeginHorizontal();
+			if (GUILayout.Button(new GUIContent(music_loader.steelyec.title, music_loader.steelyec.icon, music_loader.steelyec.description), GUILayout.Width(bScaleX)))
 		{
 			currentTIP= music_loader.steelyec.description;
 			// "au" and "as" below also appear in the mixed set. Both lists must use the same code
 			// for the same instrument.
-			selectInstrument("au", (Texture2D)(object)music_loader.steelyec.icon, music_loader.steelyec.title);
+			selectInstrument("au", music_loader.steelyec.icon, music_loader.steelyec.title);
 		}
 		
 		GUILayout.EndHorizontal();
-		GUILayout.BeginHorizontal((GUILayoutOption[])(object)new GUILayoutOption[0]);
-			if (GUILayout.Button(new GUIContent(music_loader.oomph.title, (Texture)(object)music_loader.oomph.icon, music_loader.oomph.description), (GUILayoutOption)(object)GUILayout.Width((float)bScaleX)))
+		GUILayout.BeginHorizontal();
+			if (GUILayout.Button(new GUIContent(music_loader.oomph.title, music_loader.oomph.icon, music_loader.oomph.description), GUILayout.Width(bScaleX)))
 		{
 		 	currentTIP=music_loader.oomph.description;
-			selectInstrument("as", (Texture2D)(object)music_loader.oomph.icon, music_loader.oomph.title);
+			selectInstrument("as", music_loader.oomph.icon, music_loader.oomph.title);
 		}
 		
 		GUILayout.EndHorizontal();
@@ -143,9 +142,8 @@ public class synths : MonoBehaviour
 	/// </summary>
 	public virtual void selectInstrument(string instru, Texture2D icon, string title)
 	{
-		GameObject controller = null;
-		controller = GameObject.Find("musicController");
-		musicEditor editor = (musicEditor)(object)controller.GetComponent("musicEditor");
+		GameObject controller = GameObject.Find("musicController");
+		musicEditor editor = (musicEditor)controller.GetComponent("musicEditor");
 		// The instrument is set before playTest, so the test note uses the newly chosen
 		// instrument.
 		musicEditor.instrument = instru;

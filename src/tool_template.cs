@@ -22,18 +22,17 @@ public class tool_template : MonoBehaviour
 
 	public virtual void OnGUI()
 	{
-		GameObject pianoObject = null;
-		pianoObject = GameObject.Find("instrument_piano");
-		music_loader music_loader = (music_loader)(object)pianoObject.GetComponent("music_loader");
+		GameObject pianoObject = GameObject.Find("instrument_piano");
+		music_loader music_loader = (music_loader)pianoObject.GetComponent("music_loader");
 		GUI.skin = ingame_skin;
 		GUILayout.BeginArea(new Rect(editor_HUD.toolHudX, editor_HUD.toolHudY, editor_HUD.toolHudWidth, editor_HUD.toolHudHeight));
-		scrollPosition = GUILayout.BeginScrollView(scrollPosition, false, true, (GUILayoutOption)(object)GUILayout.Width(editor_HUD.toolScrollWidth), (GUILayoutOption)(object)GUILayout.Height(editor_HUD.toolScrollHeight));
-		GUILayout.BeginVertical((GUILayoutOption)(object)GUILayout.MinWidth(editor_HUD.toolHudVertical));
-		GUILayout.BeginHorizontal((GUILayoutOption[])(object)new GUILayoutOption[0]);
+		scrollPosition = GUILayout.BeginScrollView(scrollPosition, false, true, GUILayout.Width(editor_HUD.toolScrollWidth), GUILayout.Height(editor_HUD.toolScrollHeight));
+		GUILayout.BeginVertical(GUILayout.MinWidth(editor_HUD.toolHudVertical));
+		GUILayout.BeginHorizontal();
 			// The tooltip here is the fixed text "helpme", not the instrument description. The
 			// label at the end of OnGUI shows it while the button is hovered.
-			if (GUILayout.Button(new GUIContent(music_loader.piano.title, (Texture)(object)music_loader.piano.icon, "helpme"), (GUILayoutOption)(object)GUILayout.Width((float)bScaleX))) 
-				selectInstrument("aa", (Texture2D)(object)music_loader.piano.icon, music_loader.piano.title);
+			if (GUILayout.Button(new GUIContent(music_loader.piano.title, music_loader.piano.icon, "helpme"), GUILayout.Width(bScaleX))) 
+				selectInstrument("aa", music_loader.piano.icon, music_loader.piano.title);
 		
 		GUILayout.EndHorizontal();
 		GUILayout.EndVertical();
@@ -53,9 +52,8 @@ public class tool_template : MonoBehaviour
 	/// </summary>
 	public virtual void selectInstrument(string instru, Texture2D icon, string title)
 	{
-		GameObject controller = null;
-		controller = GameObject.Find("musicController");
-		musicEditor editor = (musicEditor)(object)controller.GetComponent("musicEditor");
+		GameObject controller = GameObject.Find("musicController");
+		musicEditor editor = (musicEditor)controller.GetComponent("musicEditor");
 		musicEditor.instrument = instru;
 		editor_instruments.selectedTool = icon;
 		editor_instruments.selectedName = title;

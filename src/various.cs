@@ -28,226 +28,225 @@ public class various : MonoBehaviour
 	/// </summary>
 	public virtual void OnGUI()
 	{
-		GameObject pianoObject = null;
-		pianoObject = GameObject.Find("instrument_piano");
-		music_loader music_loader = (music_loader)(object)pianoObject.GetComponent("music_loader");
+		GameObject pianoObject = GameObject.Find("instrument_piano");
+		music_loader music_loader = (music_loader)pianoObject.GetComponent("music_loader");
 		GUI.skin = ingame_skin;
 		GUILayout.BeginArea(new Rect(editor_HUD.toolHudX, editor_HUD.toolHudY, editor_HUD.toolHudWidth, editor_HUD.toolHudHeight));
 		// Vertical scrollbar always visible. The scroll offset is kept in scrollPosition between
 		// frames.
-		scrollPosition = GUILayout.BeginScrollView(scrollPosition, false, true, (GUILayoutOption)(object)GUILayout.Width(editor_HUD.toolScrollWidth), (GUILayoutOption)(object)GUILayout.Height(editor_HUD.toolScrollHeight));
-		GUILayout.BeginVertical((GUILayoutOption)(object)GUILayout.MinWidth(editor_HUD.toolHudVertical));
-		GUILayout.BeginHorizontal((GUILayoutOption[])(object)new GUILayoutOption[0]);
+		scrollPosition = GUILayout.BeginScrollView(scrollPosition, false, true, GUILayout.Width(editor_HUD.toolScrollWidth), GUILayout.Height(editor_HUD.toolScrollHeight));
+		GUILayout.BeginVertical(GUILayout.MinWidth(editor_HUD.toolHudVertical));
+		GUILayout.BeginHorizontal();
 			// Piano uses "aa", the same code as the single-button picker.
-			if (GUILayout.Button(new GUIContent(music_loader.piano.title, (Texture)(object)music_loader.piano.icon, music_loader.piano.description))) 
+			if (GUILayout.Button(new GUIContent(music_loader.piano.title, music_loader.piano.icon, music_loader.piano.description))) 
 			{
 			
 				currentTIP = music_loader.piano.description;
-				selectInstrument("aa", (Texture2D)(object)music_loader.piano.icon, music_loader.piano.title);
+				selectInstrument("aa", music_loader.piano.icon, music_loader.piano.title);
 			}
 		
 		GUILayout.EndHorizontal();
-		GUILayout.BeginHorizontal((GUILayoutOption[])(object)new GUILayoutOption[0]);
-			if (GUILayout.Button(new GUIContent(music_loader.badumm.title, (Texture)(object)music_loader.badumm.icon, music_loader.badumm.description)))
+		GUILayout.BeginHorizontal();
+			if (GUILayout.Button(new GUIContent(music_loader.badumm.title, music_loader.badumm.icon, music_loader.badumm.description)))
 		{	
 			currentTIP = music_loader.badumm.description;
-			selectInstrument("ag", (Texture2D)(object)music_loader.badumm.icon, music_loader.badumm.title);
+			selectInstrument("ag", music_loader.badumm.icon, music_loader.badumm.title);
 		}
 		
 		GUILayout.EndHorizontal();
 		
-		GUILayout.BeginHorizontal((GUILayoutOption[])(object)new GUILayoutOption[0]);
+		GUILayout.BeginHorizontal();
 			// The codes run ag through aq in list order. A new entry needs a code the loader and
 			// musicEditor accept.
-			if (GUILayout.Button(new GUIContent(music_loader.beep_fm.title, (Texture)(object)music_loader.beep_fm.icon, music_loader.beep_fm.description)))
+			if (GUILayout.Button(new GUIContent(music_loader.beep_fm.title, music_loader.beep_fm.icon, music_loader.beep_fm.description)))
 		{
 			currentTIP = music_loader.beep_fm.description;
-			selectInstrument("ah", (Texture2D)(object)music_loader.beep_fm.icon, music_loader.beep_fm.title);
+			selectInstrument("ah", music_loader.beep_fm.icon, music_loader.beep_fm.title);
 		}
 		
 		GUILayout.EndHorizontal();
-		GUILayout.BeginHorizontal((GUILayoutOption[])(object)new GUILayoutOption[0]);
-			if (GUILayout.Button(new GUIContent(music_loader.beeparca.title, (Texture)(object)music_loader.beeparca.icon, music_loader.beeparca.description)))
+		GUILayout.BeginHorizontal();
+			if (GUILayout.Button(new GUIContent(music_loader.beeparca.title, music_loader.beeparca.icon, music_loader.beeparca.description)))
 		{	
 			currentTIP = music_loader.beeparca.description;
-			selectInstrument("ai", (Texture2D)(object)music_loader.beeparca.icon, music_loader.beeparca.title);
+			selectInstrument("ai", music_loader.beeparca.icon, music_loader.beeparca.title);
 		}
 		
 		GUILayout.EndHorizontal();
 		
-		GUILayout.BeginHorizontal((GUILayoutOption[])(object)new GUILayoutOption[0]);
-			if (GUILayout.Button(new GUIContent(music_loader.beepbass.title, (Texture)(object)music_loader.beepbass.icon, music_loader.beepbass.description)))
+		GUILayout.BeginHorizontal();
+			if (GUILayout.Button(new GUIContent(music_loader.beepbass.title, music_loader.beepbass.icon, music_loader.beepbass.description)))
 		{
 			currentTIP = music_loader.beepbass.description;
-			selectInstrument("aj", (Texture2D)(object)music_loader.beepbass.icon, music_loader.beepbass.title);
+			selectInstrument("aj", music_loader.beepbass.icon, music_loader.beepbass.title);
 		}
 		
 		GUILayout.EndHorizontal();
 		
-		GUILayout.BeginHorizontal((GUILayoutOption[])(object)new GUILayoutOption[0]);
-			if (GUILayout.Button(new GUIContent(music_loader.beepdoub.title, (Texture)(object)music_loader.beepdoub.icon, music_loader.beepdoub.description)))
+		GUILayout.BeginHorizontal();
+			if (GUILayout.Button(new GUIContent(music_loader.beepdoub.title, music_loader.beepdoub.icon, music_loader.beepdoub.description)))
 		{
 			currentTIP = music_loader.beepdoub.description;
-			selectInstrument("ak", (Texture2D)(object)music_loader.beepdoub.icon, music_loader.beepdoub.title);
+			selectInstrument("ak", music_loader.beepdoub.icon, music_loader.beepdoub.title);
 		}
 		
 		GUILayout.EndHorizontal();
-		GUILayout.BeginHorizontal((GUILayoutOption[])(object)new GUILayoutOption[0]);
-			if (GUILayout.Button(new GUIContent(music_loader.beepjazz.title, (Texture)(object)music_loader.beepjazz.icon, music_loader.beepjazz.description)))
+		GUILayout.BeginHorizontal();
+			if (GUILayout.Button(new GUIContent(music_loader.beepjazz.title, music_loader.beepjazz.icon, music_loader.beepjazz.description)))
 		{
 			currentTIP = music_loader.beepjazz.description;
-			selectInstrument("al", (Texture2D)(object)music_loader.beepjazz.icon, music_loader.beepjazz.title);
+			selectInstrument("al", music_loader.beepjazz.icon, music_loader.beepjazz.title);
 		}
 		
 		GUILayout.EndHorizontal();
-		GUILayout.BeginHorizontal((GUILayoutOption[])(object)new GUILayoutOption[0]);
-			if (GUILayout.Button(new GUIContent(music_loader.beepkind.title, (Texture)(object)music_loader.beepkind.icon, music_loader.beepkind.description))) 
+		GUILayout.BeginHorizontal();
+			if (GUILayout.Button(new GUIContent(music_loader.beepkind.title, music_loader.beepkind.icon, music_loader.beepkind.description))) 
 		{
 			currentTIP = music_loader.beepkind.description;
-			selectInstrument("am", (Texture2D)(object)music_loader.beepkind.icon, music_loader.beepkind.title);
+			selectInstrument("am", music_loader.beepkind.icon, music_loader.beepkind.title);
 		}
 		
 		GUILayout.EndHorizontal();
-		GUILayout.BeginHorizontal((GUILayoutOption[])(object)new GUILayoutOption[0]);
-			if (GUILayout.Button(new GUIContent(music_loader.beepmult.title, (Texture)(object)music_loader.beepmult.icon, music_loader.beepmult.description))) 
+		GUILayout.BeginHorizontal();
+			if (GUILayout.Button(new GUIContent(music_loader.beepmult.title, music_loader.beepmult.icon, music_loader.beepmult.description))) 
 		{	
 			currentTIP = music_loader.beepmult.description;
-			selectInstrument("an", (Texture2D)(object)music_loader.beepmult.icon, music_loader.beepmult.title);
+			selectInstrument("an", music_loader.beepmult.icon, music_loader.beepmult.title);
 		}
 		 
 		GUILayout.EndHorizontal();
-		GUILayout.BeginHorizontal((GUILayoutOption[])(object)new GUILayoutOption[0]);
-			if (GUILayout.Button(new GUIContent(music_loader.beeppure.title, (Texture)(object)music_loader.beeppure.icon, music_loader.beeppure.description))) 
+		GUILayout.BeginHorizontal();
+			if (GUILayout.Button(new GUIContent(music_loader.beeppure.title, music_loader.beeppure.icon, music_loader.beeppure.description))) 
 		{
 			currentTIP = music_loader.beeppure.description;
-			selectInstrument("ao", (Texture2D)(object)music_loader.beeppure.icon, music_loader.beeppure.title);
+			selectInstrument("ao", music_loader.beeppure.icon, music_loader.beeppure.title);
 		}
 	
 		GUILayout.EndHorizontal();
-		GUILayout.BeginHorizontal((GUILayoutOption[])(object)new GUILayoutOption[0]);
-			if (GUILayout.Button(new GUIContent(music_loader.beeprobo.title, (Texture)(object)music_loader.beeprobo.icon, music_loader.beeprobo.description))) 
+		GUILayout.BeginHorizontal();
+			if (GUILayout.Button(new GUIContent(music_loader.beeprobo.title, music_loader.beeprobo.icon, music_loader.beeprobo.description))) 
 		{
 			currentTIP = music_loader.beeprobo.description;
-			selectInstrument("ap", (Texture2D)(object)music_loader.beeprobo.icon, music_loader.beeprobo.title);
+			selectInstrument("ap", music_loader.beeprobo.icon, music_loader.beeprobo.title);
 		}
 		
 		GUILayout.EndHorizontal();
-		GUILayout.BeginHorizontal((GUILayoutOption[])(object)new GUILayoutOption[0]);
-			if (GUILayout.Button(new GUIContent(music_loader.beepspac.title, (Texture)(object)music_loader.beepspac.icon, music_loader.beepspac.description)))
+		GUILayout.BeginHorizontal();
+			if (GUILayout.Button(new GUIContent(music_loader.beepspac.title, music_loader.beepspac.icon, music_loader.beepspac.description)))
 		{
 			currentTIP = music_loader.beepspac.description;
-			selectInstrument("aq", (Texture2D)(object)music_loader.beepspac.icon, music_loader.beepspac.title);
+			selectInstrument("aq", music_loader.beepspac.icon, music_loader.beepspac.title);
 		}
 		
 		GUILayout.EndHorizontal();
-		GUILayout.BeginHorizontal((GUILayoutOption[])(object)new GUILayoutOption[0]);
+		GUILayout.BeginHorizontal();
 			// Fixed width only for this and a few later buttons, so their widths differ from their
 			// neighbours.
-			if (GUILayout.Button(new GUIContent(music_loader.scratch.title, (Texture)(object)music_loader.scratch.icon, music_loader.scratch.description), (GUILayoutOption)(object)GUILayout.Width((float)bScaleX)))
+			if (GUILayout.Button(new GUIContent(music_loader.scratch.title, music_loader.scratch.icon, music_loader.scratch.description), GUILayout.Width(bScaleX)))
 		{	
 			currentTIP = music_loader.scratch.description;
-			selectInstrument("bd", (Texture2D)(object)music_loader.scratch.icon, music_loader.scratch.title);
+			selectInstrument("bd", music_loader.scratch.icon, music_loader.scratch.title);
 		}
 		
 		GUILayout.EndHorizontal();
-		GUILayout.BeginHorizontal((GUILayoutOption[])(object)new GUILayoutOption[0]);
-			if (GUILayout.Button(new GUIContent(music_loader.snap.title, (Texture)(object)music_loader.snap.icon, music_loader.snap.description), (GUILayoutOption)(object)GUILayout.Width((float)bScaleX))) 
+		GUILayout.BeginHorizontal();
+			if (GUILayout.Button(new GUIContent(music_loader.snap.title, music_loader.snap.icon, music_loader.snap.description), GUILayout.Width(bScaleX))) 
 		{
 			currentTIP = music_loader.snap.description;
-			selectInstrument("be", (Texture2D)(object)music_loader.snap.icon, music_loader.snap.title);
+			selectInstrument("be", music_loader.snap.icon, music_loader.snap.title);
 		}
 		
 		GUILayout.EndHorizontal();
-		GUILayout.BeginHorizontal((GUILayoutOption[])(object)new GUILayoutOption[0]);
+		GUILayout.BeginHorizontal();
 			// These instruments also appear in other pickers: oomph "as", steelyec "au", synthhor
 			// "av" and tenorsax "aw". Keep the codes identical across files.
-			if (GUILayout.Button(new GUIContent(music_loader.oomph.title, (Texture)(object)music_loader.oomph.icon, music_loader.oomph.description))) 
+			if (GUILayout.Button(new GUIContent(music_loader.oomph.title, music_loader.oomph.icon, music_loader.oomph.description))) 
 		{
 			currentTIP = music_loader.oomph.description;
-			selectInstrument("as", (Texture2D)(object)music_loader.oomph.icon, music_loader.oomph.title);
+			selectInstrument("as", music_loader.oomph.icon, music_loader.oomph.title);
 		}
 		
 		GUILayout.EndHorizontal();
 		
-		GUILayout.BeginHorizontal((GUILayoutOption[])(object)new GUILayoutOption[0]);
-			if (GUILayout.Button(new GUIContent(music_loader.sonar.title, (Texture)(object)music_loader.sonar.icon, music_loader.sonar.description))) 
+		GUILayout.BeginHorizontal();
+			if (GUILayout.Button(new GUIContent(music_loader.sonar.title, music_loader.sonar.icon, music_loader.sonar.description))) 
 	{
 			currentTIP = music_loader.sonar.description;
-			selectInstrument("at", (Texture2D)(object)music_loader.sonar.icon, music_loader.sonar.title);
+			selectInstrument("at", music_loader.sonar.icon, music_loader.sonar.title);
 		}
 	
 		GUILayout.EndHorizontal();
-		GUILayout.BeginHorizontal((GUILayoutOption[])(object)new GUILayoutOption[0]);
-			if (GUILayout.Button(new GUIContent(music_loader.steelyec.title, (Texture)(object)music_loader.steelyec.icon, music_loader.steelyec.description))) 
+		GUILayout.BeginHorizontal();
+			if (GUILayout.Button(new GUIContent(music_loader.steelyec.title, music_loader.steelyec.icon, music_loader.steelyec.description))) 
 	{
 			currentTIP = music_loader.steelyec.description;
-			selectInstrument("au", (Texture2D)(object)music_loader.steelyec.icon, music_loader.steelyec.title);
+			selectInstrument("au", music_loader.steelyec.icon, music_loader.steelyec.title);
 		}
 		
 		GUILayout.EndHorizontal();
-		GUILayout.BeginHorizontal((GUILayoutOption[])(object)new GUILayoutOption[0]);
-			if (GUILayout.Button(new GUIContent(music_loader.synthhor.title, (Texture)(object)music_loader.synthhor.icon, music_loader.synthhor.description))) 
+		GUILayout.BeginHorizontal();
+			if (GUILayout.Button(new GUIContent(music_loader.synthhor.title, music_loader.synthhor.icon, music_loader.synthhor.description))) 
 	{
 			currentTIP = music_loader.synthhor.description;
-			selectInstrument("av", (Texture2D)(object)music_loader.synthhor.icon, music_loader.synthhor.title);
+			selectInstrument("av", music_loader.synthhor.icon, music_loader.synthhor.title);
 		}
 		
 		GUILayout.EndHorizontal();
-		GUILayout.BeginHorizontal((GUILayoutOption[])(object)new GUILayoutOption[0]);
-			if (GUILayout.Button(new GUIContent(music_loader.tenorsax.title, (Texture)(object)music_loader.tenorsax.icon, music_loader.tenorsax.description))) 
+		GUILayout.BeginHorizontal();
+			if (GUILayout.Button(new GUIContent(music_loader.tenorsax.title, music_loader.tenorsax.icon, music_loader.tenorsax.description))) 
 	{
 			currentTIP = music_loader.tenorsax.description;
-			selectInstrument("aw", (Texture2D)(object)music_loader.tenorsax.icon, music_loader.tenorsax.title);
+			selectInstrument("aw", music_loader.tenorsax.icon, music_loader.tenorsax.title);
 		}
 		
 		GUILayout.EndHorizontal();
-		GUILayout.BeginHorizontal((GUILayoutOption[])(object)new GUILayoutOption[0]);
-			if (GUILayout.Button(new GUIContent(music_loader.towerclo.title, (Texture)(object)music_loader.towerclo.icon, music_loader.towerclo.description))) 
+		GUILayout.BeginHorizontal();
+			if (GUILayout.Button(new GUIContent(music_loader.towerclo.title, music_loader.towerclo.icon, music_loader.towerclo.description))) 
 	{ 
 			currentTIP = music_loader.towerclo.description;
-			selectInstrument("ay", (Texture2D)(object)music_loader.towerclo.icon, music_loader.towerclo.title);
+			selectInstrument("ay", music_loader.towerclo.icon, music_loader.towerclo.title);
 		}
 		
 		GUILayout.EndHorizontal();
-		GUILayout.BeginHorizontal((GUILayoutOption[])(object)new GUILayoutOption[0]);
-			if (GUILayout.Button(new GUIContent(music_loader.voicehi.title, (Texture)(object)music_loader.voicehi.icon, music_loader.voicehi.description)))
+		GUILayout.BeginHorizontal();
+			if (GUILayout.Button(new GUIContent(music_loader.voicehi.title, music_loader.voicehi.icon, music_loader.voicehi.description)))
 		{
 			currentTIP = music_loader.voicehi.description;
-			selectInstrument("az", (Texture2D)(object)music_loader.voicehi.icon, music_loader.voicehi.title);
+			selectInstrument("az", music_loader.voicehi.icon, music_loader.voicehi.title);
 		}
 		
 		GUILayout.EndHorizontal();
-		GUILayout.BeginHorizontal((GUILayoutOption[])(object)new GUILayoutOption[0]);
+		GUILayout.BeginHorizontal();
 			// voicewhat uses "bf" even though it sits between "az" and "ba" in the list. The order
 			// of the list does not set the codes.
-			if (GUILayout.Button(new GUIContent(music_loader.voicewhat.title, (Texture)(object)music_loader.voicewhat.icon, music_loader.voicewhat.description), (GUILayoutOption)(object)GUILayout.Width((float)bScaleX)))
+			if (GUILayout.Button(new GUIContent(music_loader.voicewhat.title, music_loader.voicewhat.icon, music_loader.voicewhat.description), GUILayout.Width(bScaleX)))
 		{
 			currentTIP = music_loader.voicewhat.description;
-			selectInstrument("bf", (Texture2D)(object)music_loader.voicewhat.icon, music_loader.voicewhat.title);
+			selectInstrument("bf", music_loader.voicewhat.icon, music_loader.voicewhat.title);
 		}
 		
 		GUILayout.EndHorizontal();
-		GUILayout.BeginHorizontal((GUILayoutOption[])(object)new GUILayoutOption[0]);
-			if (GUILayout.Button(new GUIContent(music_loader.whoosh.title, (Texture)(object)music_loader.whoosh.icon, music_loader.whoosh.description))) 
+		GUILayout.BeginHorizontal();
+			if (GUILayout.Button(new GUIContent(music_loader.whoosh.title, music_loader.whoosh.icon, music_loader.whoosh.description))) 
 		{
 			currentTIP = music_loader.whoosh.description;
-			selectInstrument("ba", (Texture2D)(object)music_loader.whoosh.icon, music_loader.whoosh.title);
+			selectInstrument("ba", music_loader.whoosh.icon, music_loader.whoosh.title);
 		}
 		
 		GUILayout.EndHorizontal();
-		GUILayout.BeginHorizontal((GUILayoutOption[])(object)new GUILayoutOption[0]);
-			if (GUILayout.Button(new GUIContent(music_loader.eping.title, (Texture)(object)music_loader.eping.icon, music_loader.eping.description),(GUILayoutOption)(object)GUILayout.Width((float)bScaleX))) 
+		GUILayout.BeginHorizontal();
+			if (GUILayout.Button(new GUIContent(music_loader.eping.title, music_loader.eping.icon, music_loader.eping.description),GUILayout.Width(bScaleX))) 
 		{
 			currentTIP = music_loader.eping.description;
-			selectInstrument("ac", (Texture2D)(object)music_loader.eping.icon, music_loader.eping.title);
+			selectInstrument("ac", music_loader.eping.icon, music_loader.eping.title);
 		}
 		
 		GUILayout.EndHorizontal();
-		GUILayout.BeginHorizontal((GUILayoutOption[])(object)new GUILayoutOption[0]);
-			if (GUILayout.Button(new GUIContent(music_loader.alarm.title, (Texture)(object)music_loader.alarm.icon, music_loader.alarm.description),(GUILayoutOption)(object)GUILayout.Width((float)bScaleX))) 
+		GUILayout.BeginHorizontal();
+			if (GUILayout.Button(new GUIContent(music_loader.alarm.title, music_loader.alarm.icon, music_loader.alarm.description),GUILayout.Width(bScaleX))) 
 		{
 			currentTIP = music_loader.alarm.description;
-			selectInstrument("ab", (Texture2D)(object)music_loader.alarm.icon, music_loader.alarm.title);
+			selectInstrument("ab", music_loader.alarm.icon, music_loader.alarm.title);
 		}
 		
 		GUILayout.EndHorizontal();
@@ -266,9 +265,8 @@ public class various : MonoBehaviour
 	/// </summary>
 	public virtual void selectInstrument(string instru, Texture2D icon, string title)
 	{
-		GameObject controller = null;
-		controller = GameObject.Find("musicController");
-		musicEditor editor = (musicEditor)(object)controller.GetComponent("musicEditor");
+		GameObject controller = GameObject.Find("musicController");
+		musicEditor editor = (musicEditor)controller.GetComponent("musicEditor");
 		musicEditor.instrument = instru;
 		editor_instruments.selectedTool = icon;
 		editor_instruments.selectedName = title;

@@ -27,29 +27,28 @@ public class winds : MonoBehaviour
 	/// </summary>
 	public virtual void OnGUI()
 	{
-		GameObject pianoObject = null;
-		pianoObject = GameObject.Find("instrument_piano");
-		music_loader music_loader = (music_loader)(object)pianoObject.GetComponent("music_loader");
+		GameObject pianoObject = GameObject.Find("instrument_piano");
+		music_loader music_loader = (music_loader)pianoObject.GetComponent("music_loader");
 		GUI.skin = ingame_skin;
 		GUILayout.BeginArea(new Rect(editor_HUD.toolHudX, editor_HUD.toolHudY, editor_HUD.toolHudWidth, editor_HUD.toolHudHeight));
 		
-			scrollPosition = GUILayout.BeginScrollView(scrollPosition, false, true, (GUILayoutOption)(object)GUILayout.Width(editor_HUD.toolScrollWidth), (GUILayoutOption)(object)GUILayout.Height(editor_HUD.toolScrollHeight));
-		GUILayout.BeginVertical((GUILayoutOption)(object)GUILayout.MinWidth(editor_HUD.toolHudVertical));
-		GUILayout.BeginHorizontal((GUILayoutOption[])(object)new GUILayoutOption[0]);
-			if (GUILayout.Button(new GUIContent(music_loader.tenorsax.title, (Texture)(object)music_loader.tenorsax.icon, music_loader.tenorsax.description), (GUILayoutOption)(object)GUILayout.Width((float)bScaleX))) 
+			scrollPosition = GUILayout.BeginScrollView(scrollPosition, false, true, GUILayout.Width(editor_HUD.toolScrollWidth), GUILayout.Height(editor_HUD.toolScrollHeight));
+		GUILayout.BeginVertical(GUILayout.MinWidth(editor_HUD.toolHudVertical));
+		GUILayout.BeginHorizontal();
+			if (GUILayout.Button(new GUIContent(music_loader.tenorsax.title, music_loader.tenorsax.icon, music_loader.tenorsax.description), GUILayout.Width(bScaleX))) 
 		{
 			currentTIP = music_loader.tenorsax.description;
 			// "aw" matches the tenorsax entry in the mixed set.
-			selectInstrument("aw", (Texture2D)(object)music_loader.tenorsax.icon, music_loader.tenorsax.title);
+			selectInstrument("aw", music_loader.tenorsax.icon, music_loader.tenorsax.title);
 		}
 		
 		GUILayout.EndHorizontal();
-		GUILayout.BeginHorizontal((GUILayoutOption[])(object)new GUILayoutOption[0]);
-			if (GUILayout.Button(new GUIContent(music_loader.whistler.title, (Texture)(object)music_loader.whistler.icon, music_loader.whistler.description), (GUILayoutOption)(object)GUILayout.Width((float)bScaleX))) 	
+		GUILayout.BeginHorizontal();
+			if (GUILayout.Button(new GUIContent(music_loader.whistler.title, music_loader.whistler.icon, music_loader.whistler.description), GUILayout.Width(bScaleX))) 	
 		{
 			currentTIP = music_loader.whistler.description;
 			// "bg" is used only by this picker.
-			selectInstrument("bg", (Texture2D)(object)music_loader.whistler.icon, music_loader.whistler.title);
+			selectInstrument("bg", music_loader.whistler.icon, music_loader.whistler.title);
 		}
 		
 		GUILayout.EndHorizontal();
@@ -65,9 +64,8 @@ public class winds : MonoBehaviour
 	/// </summary>
 	public virtual void selectInstrument(string instru, Texture2D icon, string title)
 	{
-		GameObject controller = null;
-		controller = GameObject.Find("musicController");
-		musicEditor editor = (musicEditor)(object)controller.GetComponent("musicEditor");
+		GameObject controller = GameObject.Find("musicController");
+		musicEditor editor = (musicEditor)controller.GetComponent("musicEditor");
 		musicEditor.instrument = instru;
 		editor_instruments.selectedTool = icon;
 		editor_instruments.selectedName = title;
