@@ -1,6 +1,4 @@
 using System;
-using Boo.Lang;
-using Boo.Lang.Runtime;
 using UnityEngine;
 using UnityScript.Lang;
 
@@ -93,7 +91,7 @@ public class editor_HUD : MonoBehaviour {
 	/// Picks per-resolution layout slots by exact screen width; any other width uses slot 2 values,
 	/// with the side bar pinned 200 px from the right edge.
 	/// </summary>
-	public new virtual void Start() {
+	public virtual void Start() {
 		if(Screen.width == 800) {
 			toolArrayIDX = 0;
 		}
@@ -111,7 +109,7 @@ public class editor_HUD : MonoBehaviour {
 			// four entries.
 			toolArrayIDX = 4;
 		}
-		Debug.Log((RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("Screen.width : ----------------------> ", Screen.width), " RATIO : "), Screen.width / Screen.height) as object));
+		Debug.Log("Screen.width : ----------------------> " + Screen.width + " RATIO : " + Screen.width / Screen.height);
 		// Slot 2 values are reused for unlisted widths, but the bottom area is pinned 150 px above
 		// the screen bottom.
 		if(toolArrayIDX == 4) {
@@ -147,8 +145,8 @@ public class editor_HUD : MonoBehaviour {
 		various _various = (various)gameObject.GetComponent("various");
 		_various.ingame_skin = instrument_skin;
 		_various.tooltip_skin = tooltip_skin;
-		GameObject music_ = GameObject.Find("musicController");
-		musicEditor _musicEditor = (musicEditor)music_.GetComponent("musicEditor");
+		GameObject controller = GameObject.Find("musicController");
+		musicEditor _musicEditor = (musicEditor)controller.GetComponent("musicEditor");
 		// Starts with the clear fade and sets hasMenu, so Zoom and the menu buttons stay blocked
 		// until musicEditor clears hasMenu.
 		_musicEditor.fadeToClear = true;
@@ -159,9 +157,9 @@ public class editor_HUD : MonoBehaviour {
 	/// <summary>
 	/// Draws the command column, then the instrument bar, each with its own skin.
 	/// </summary>
-	public new virtual void OnGUI() {
-		GameObject music_ = GameObject.Find("musicController");
-		musicEditor _musicEditor = (musicEditor)music_.GetComponent("musicEditor");
+	public virtual void OnGUI() {
+		GameObject controller = GameObject.Find("musicController");
+		musicEditor _musicEditor = (musicEditor)controller.GetComponent("musicEditor");
 		// A tool switch waits until the side fade is fully opaque, so the swap happens behind the
 		// cover; toolLoad then fades back in.
 		if(toolHasLoad && editor_fade.alpha == 1) {
@@ -200,11 +198,11 @@ public class editor_HUD : MonoBehaviour {
 					comp_editor_text_import.active = true;
 				}
 			}
-			GUILayout.Label(new GUIContent(RuntimeServices.op_Addition("Tempo: ", (10 - sliderTempo) as object) as string, "Drag the slider to change the sPeed of Play"));
+			GUILayout.Label(new GUIContent("Tempo: " + (10 - sliderTempo), "Drag the slider to change the sPeed of Play"));
 			// Casting to int truncates the slider, so the value steps 2 to 10 and reaches 10 only
 			// at the far right.
 			sliderTempo = (int)GUILayout.HorizontalSlider(sliderTempo, 2, 10);
-			GUILayout.Label(RuntimeServices.op_Addition("BPM ", Mathf.Floor(60 / (sliderTempo * 0.1f)) as object) as string);
+			GUILayout.Label("BPM " + Mathf.Floor(60 / (sliderTempo * 0.1f)));
 			if(!musicEditor.songIsPlaying) {
 				if(GUILayout.Button(new GUIContent("Play" , ""))) {
 					// Sends gotPlayButton to bbcontrol only when starting from Play, not on
@@ -269,7 +267,7 @@ public class editor_HUD : MonoBehaviour {
 				}
 			}
 			// currentLine is zero-based; the page label adds one.
-			GUILayout.Label(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("Page ", musicEditor.currentLine + 1), " / "), musicEditor.totalLines as object) as string);
+			GUILayout.Label("Page " + (musicEditor.currentLine + 1) + " / " + musicEditor.totalLines);
 			GUILayout.EndScrollView();
 			GUILayout.EndVertical();
 			GUILayout.EndArea();
@@ -281,21 +279,11 @@ public class editor_HUD : MonoBehaviour {
 			GUILayout.BeginHorizontal();
 			// The active tool is skipped, so the bar only offers the other families.
 			for(int i = 0; i < instrumentSet.length; i++) {
-				if(!RuntimeServices.EqualityOperator(instrumentSet[i], currentTool)) {
-					object _instrumentSetObject = instrumentSet[i];
-					if(!(_instrumentSetObject is string)) {
-						_instrumentSetObject = RuntimeServices.Coerce(_instrumentSetObject, typeof(string));
-					}
-					string _instrumentSet = (string)_instrumentSetObject;
-					string toolKey = _instrumentSet;
+				if((string)instrumentSet[i] != currentTool) {
+					string toolKey = (string)instrumentSet[i];
 					if(toolKey == "various") {
 						if(GUILayout.Button(texVarie)) {
-							editor_HUD hud = this;
-							object _instrumentSetObject_ = instrumentSet[i];
-							if(!(_instrumentSetObject_ is string)) {
-								_instrumentSetObject_ = RuntimeServices.Coerce(_instrumentSetObject_, typeof(string));
-							}
-							hud.loadedTool = (string)_instrumentSetObject_;
+							loadedTool = toolKey;
 							toolHasLoad = true;
 							// Records the choice and starts the fade to opaque; the switch itself
 							// runs in OnGUI once alpha reaches 1.
@@ -305,12 +293,7 @@ public class editor_HUD : MonoBehaviour {
 					else {
 						if(toolKey == "percussion") {
 							if(GUILayout.Button(texPercussioni)) {
-								editor_HUD hud = this;
-								object _instrumentSetObject_1 = instrumentSet[i];
-								if(!(_instrumentSetObject_1 is string)) {
-									_instrumentSetObject_1 = RuntimeServices.Coerce(_instrumentSetObject_1, typeof(string));
-								}
-								hud.loadedTool = (string)_instrumentSetObject_1;
+								loadedTool = toolKey;
 								toolHasLoad = true;
 								fadeOut();
 							}
@@ -318,12 +301,7 @@ public class editor_HUD : MonoBehaviour {
 						else {
 							if(toolKey == "synths") {
 								if(GUILayout.Button(texSintetico)) {
-									editor_HUD hud = this;
-									object _instrumentSetObject_2 = instrumentSet[i];
-									if(!(_instrumentSetObject_2 is string)) {
-										_instrumentSetObject_2 = RuntimeServices.Coerce(_instrumentSetObject_2, typeof(string));
-									}
-									hud.loadedTool = (string)_instrumentSetObject_2;
+									loadedTool = toolKey;
 									toolHasLoad = true;
 									fadeOut();
 								}
@@ -331,12 +309,7 @@ public class editor_HUD : MonoBehaviour {
 							else {
 								if(toolKey == "winds") {
 									if(GUILayout.Button(texFiati)) {
-										editor_HUD hud = this;
-										object _instrumentSetObject_3 = instrumentSet[i];
-										if(!(_instrumentSetObject_3 is string)) {
-											_instrumentSetObject_3 = RuntimeServices.Coerce(_instrumentSetObject_3, typeof(string));
-										}
-										hud.loadedTool = (string)_instrumentSetObject_3;
+										loadedTool = toolKey;
 										toolHasLoad = true;
 										fadeOut();
 									}
@@ -344,12 +317,7 @@ public class editor_HUD : MonoBehaviour {
 								else {
 									if(toolKey == "chiptune") {
 										if(GUILayout.Button(texChipTune)) {
-											editor_HUD hud = this;
-											object _instrumentSetObject_4 = instrumentSet[i];
-											if(!(_instrumentSetObject_4 is string)) {
-												_instrumentSetObject_4 = RuntimeServices.Coerce(_instrumentSetObject_4, typeof(string));
-											}
-											hud.loadedTool = (string)_instrumentSetObject_4;
+											loadedTool = toolKey;
 											toolHasLoad = true;
 											fadeOut();
 										}
@@ -357,12 +325,7 @@ public class editor_HUD : MonoBehaviour {
 									else {
 										if(toolKey == "strings") {
 											if(GUILayout.Button(texCorde)) {
-												editor_HUD hud = this;
-												object _instrumentSetObject_5 = instrumentSet[i];
-												if(!(_instrumentSetObject_5 is string)) {
-													_instrumentSetObject_5 = RuntimeServices.Coerce(_instrumentSetObject_5, typeof(string));
-												}
-												hud.loadedTool = (string)_instrumentSetObject_5;
+												loadedTool = toolKey;
 												toolHasLoad = true;
 												fadeOut();
 											}

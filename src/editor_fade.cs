@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 /// <summary>
@@ -19,16 +18,14 @@ public class editor_fade : MonoBehaviour {
 	public Texture2D fadeOutTexture;
 	public float fadeSpeed = 0.3f;
 	private int drawDepth = -1000;
-	public new virtual void OnGUI() {
+	public virtual void OnGUI() {
 		// Frame-rate independent: at speed 0.3 a full fade takes about 3.3 seconds. Clamp01 keeps
 		// alpha in 0..1, so it rests at either end.
 		alpha += fadeDir * fadeSpeed * Time.deltaTime;
 		alpha = Mathf.Clamp01(alpha);
-		float fadeAlpha;
-		Color _GUIColor1 = GUI.color;
-		_GUIColor1.a = fadeAlpha = alpha;
-		Color _GUIColor2;
-		GUI.color = _GUIColor2 = _GUIColor1;
+		Color fadeColor = GUI.color;
+		fadeColor.a = alpha;
+		GUI.color = fadeColor;
 		// A low depth draws the cover above the other GUI.
 		GUI.depth = drawDepth;
 		GUI.DrawTexture(new Rect(screenX - hudX, 150, hudX, screenY - 150), fadeOutTexture);

@@ -1,6 +1,4 @@
 using System;
-using Boo.Lang;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 [Serializable]
@@ -19,7 +17,7 @@ public class editor_instruments : MonoBehaviour {
 	/// Same width mapping as editor_HUD, but unlisted widths use skin 2 directly, so the array
 	/// needs four entries.
 	/// </summary>
-	public new virtual void Start() {
+	public virtual void Start() {
 		if(Screen.width == 800) {
 			skinIDX = 0;
 		}
@@ -47,7 +45,7 @@ public class editor_instruments : MonoBehaviour {
 	/// <summary>
 	/// Shows the selected instrument icon in the top-right box above the side bar.
 	/// </summary>
-	public new virtual void OnGUI() {
+	public virtual void OnGUI() {
 		GameObject instrumenti = GameObject.Find("instrument_piano");
 		Component scriptInstrumenti = instrumenti.GetComponent("music_loader");
 		float tipPercentage = 0.15f;
@@ -65,8 +63,8 @@ public class editor_instruments : MonoBehaviour {
 	/// note so the choice is heard.
 	/// </summary>
 	public virtual void selectInstrument(string instru, Texture2D icon, string title) {
-		GameObject music_ = GameObject.Find("musicController");
-		musicEditor _musicEditor = (musicEditor)music_.GetComponent("musicEditor");
+		GameObject controller = GameObject.Find("musicController");
+		musicEditor _musicEditor = (musicEditor)controller.GetComponent("musicEditor");
 		musicEditor.instrument = instru;
 		selectedTool = icon;
 		selectedName = title;

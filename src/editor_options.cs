@@ -9,7 +9,7 @@ public class editor_options : MonoBehaviour {
 	/// <summary>
 	/// Modal options panel centred on screen.
 	/// </summary>
-	public new virtual void OnGUI() {
+	public virtual void OnGUI() {
 		GUI.skin = menuSkin;
 		float x = Screen.width * 0.5f - areaWidth * 0.5f;
 		float y = Screen.height * 0.5f - areaHeight * 0.5f;

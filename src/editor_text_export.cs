@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 [Serializable]
@@ -14,13 +13,13 @@ public class editor_text_export : MonoBehaviour {
 	/// Rebuilds the export text every frame: title, tempo, the song notes, a Line2 marker, then the
 	/// bass notes, all comma separated.
 	/// </summary>
-	public new virtual void OnGUI() {
+	public virtual void OnGUI() {
 		string text_to_write = "Song Title,";
 		// Tempo is written as 10 minus the slider value, matching the Tempo label in editor_HUD.
-		text_to_write = RuntimeServices.op_Addition(text_to_write, RuntimeServices.op_Addition((10 - editor_HUD.sliderTempo) as object, ","));
-		text_to_write = RuntimeServices.op_Addition(text_to_write, musicEditor.currentSong.join(","));
-		text_to_write = RuntimeServices.op_Addition(text_to_write, ",Line2,");
-		text_to_write = RuntimeServices.op_Addition(text_to_write, musicEditor.currentBass.join(","));
+		text_to_write += (10 - editor_HUD.sliderTempo) + ",";
+		text_to_write += musicEditor.currentSong.join(",");
+		text_to_write += ",Line2,";
+		text_to_write += musicEditor.currentBass.join(",");
 		GUI.skin = menuSkin;
 		float x = Screen.width * 0.5f - areaWidth * 0.5f;
 		float y = Screen.height * 0.5f - areaHeight * 0.5f;
@@ -42,7 +41,7 @@ public class editor_text_export : MonoBehaviour {
 			int idToSave = 0;
 			string tempIDToSave = string.Empty;
 			savedIDName = string.Empty;
-			Debug.Log(RuntimeServices.op_Addition("KEY lastIDSaved = ", PlayerPrefs.GetInt("lastIDSaved") as object));
+			Debug.Log("KEY lastIDSaved = " + PlayerPrefs.GetInt("lastIDSaved"));
 			// Slots rotate 1 to 5: after 5 the next save goes to slot 1, overwriting the oldest;
 			// with no key the first save uses slot 1.
 			if(PlayerPrefs.HasKey("lastIDSaved")) {
@@ -59,12 +58,12 @@ public class editor_text_export : MonoBehaviour {
 				idToSave = 1;
 				PlayerPrefs.SetInt("lastIDSaved" , idToSave);
 			}
-			Debug.Log(RuntimeServices.op_Addition("idToSave : ", idToSave as object));
+			Debug.Log("idToSave : " + idToSave);
 			// The key reads "savedID N", which must match the names Delete ALL removes.
-			tempIDToSave = RuntimeServices.op_Addition("savedID ", idToSave as object);
+			tempIDToSave = "savedID " + idToSave;
 			savedIDName = tempIDToSave;
 			PlayerPrefs.SetString(tempIDToSave , text_to_write);
-			Debug.Log(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("saved ID = ", tempIDToSave), " Data : "), PlayerPrefs.GetString(tempIDToSave)));
+			Debug.Log("saved ID = " + tempIDToSave + " Data : " + PlayerPrefs.GetString(tempIDToSave));
 		}
 		GUILayout.Label(string.Empty);
 		// Deletes all five slots and the counter, so the next save starts again at slot 1.

@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 using UnityScript.Lang;
 
@@ -12,7 +11,7 @@ public class loading : MonoBehaviour
 	/// </summary>
 	public virtual void Start()
 	{
-		Debug.Log(RuntimeServices.op_Addition("[loadingScene] [start] levelToLoadDuringLoadingScene = ", PlayerPrefs.GetInt("levelToLoadDuringLoadingScene")));
+		Debug.Log("[loadingScene] [start] levelToLoadDuringLoadingScene = " + PlayerPrefs.GetInt("levelToLoadDuringLoadingScene"));
 		Application.LoadLevel(PlayerPrefs.GetInt("levelToLoadDuringLoadingScene"));
 	}
 }

@@ -1,6 +1,5 @@
 using System;
 using System.Collections;
-using Boo.Lang.Runtime;
 using UnityEngine;
 using UnityScript.Lang;
 
@@ -33,8 +32,8 @@ public class menuscript : MonoBehaviour
 		// The area is centred horizontally, and its centre sits at 80% of the height. On 800x600
 		// with a 200x200 area: x = 400 - 100 = 300, y = 480 - 100 = 380, drawn at 330 after the
 		// -50.
-		float areaX = (float)Screen.width * 0.5f - areaWidth * 0.5f;
-		float areaY = (float)Screen.height * 0.8f - areaHeight * 0.5f;
+		float areaX = Screen.width * 0.5f - areaWidth * 0.5f;
+		float areaY = Screen.height * 0.8f - areaHeight * 0.5f;
 		GUILayout.BeginArea(new Rect(areaX, areaY - 50f, areaWidth, areaHeight));
 		if (!loading && GUILayout.Button("Start"))
 		{
