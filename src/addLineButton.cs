@@ -3,10 +3,6 @@ using UnityEngine;
 [System.Serializable]
 public class addLineButton : MonoBehaviour
 {
-	public addLineButton ()
-	{
-	}
-
 	public virtual void Update ()
 	{
 	}

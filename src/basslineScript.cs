@@ -9,33 +9,28 @@ public class basslineScript : MonoBehaviour
 
 	private bool activate;
 
-	public basslineScript ()
-	{
-	}
-
 	public virtual void setNote ()
 	{
-		var IAteMySoul = true;
 		// Branches are checked in order. A blank cell is switched on, and the eraser clears a lit
 		// cell.
 		if (!onOff && !musicEditor.hasEraser) {
 			onOff = true;
 			activate = true;
-		} else if (onOff == IAteMySoul && musicEditor.hasEraser == IAteMySoul) {
+		} else if (onOff && musicEditor.hasEraser) {
 			onOff = false;
 			activate = true;
 		} else if (myInstrument != musicEditor.instrument && !musicEditor.hasEraser) {
 			onOff = true;
 			activate = true;
-		} else if (onOff == IAteMySoul && musicEditor.firstClick != 2) {
+		} else if (onOff && musicEditor.firstClick != 2) {
 			activate = true;
 			onOff = false;
 		}
 		if (activate) {
 			var xPos = gameObject.transform.position.x;
 			var yPos = gameObject.transform.position.y;
-			var parentDrums = (noteEditor)transform.parent.GetComponent ("noteEditor");
-			var noteNumber = parentDrums.noteNumber;
+			var parentBlock = (noteEditor)transform.parent.GetComponent ("noteEditor");
+			var noteNumber = parentBlock.noteNumber;
 			// Records the current instrument before writing, so the note is stored under the
 			// instrument now selected.
 			myInstrument = musicEditor.instrument;

@@ -3,10 +3,6 @@ using UnityEngine;
 [System.Serializable]
 public class meterMouse : MonoBehaviour
 {
-	public meterMouse ()
-	{
-	}
-
 	public virtual void OnMouseDown ()
 	{
 		var n1 = gameObject.name.Substring (0, 1);

@@ -14,14 +14,6 @@ public class musicCam : MonoBehaviour
 
 	public float smooth;
 
-	public musicCam ()
-	{
-	}
-
-	static musicCam ()
-	{
-	}
-
 	public virtual void Start ()
 	{
 		Debug.Log ("Camera ratio : " + GetComponent<Camera> ().aspect);

@@ -13,10 +13,10 @@ public class musicEditor : MonoBehaviour
 		alpha += fadeDir * fadeSpeed * Time.deltaTime;	
 		alpha = Mathf.Clamp01(alpha);
 		
-		Color myMaterial = GUI.color;
-		myMaterial.a = alpha;
+		Color fadeColor = GUI.color;
+		fadeColor.a = alpha;
 		
-		GUI.color = myMaterial;
+		GUI.color = fadeColor;
 		// A very negative depth draws this overlay above other OnGUI content.
 		GUI.depth = drawDepth;
 		
@@ -391,7 +391,6 @@ public class musicEditor : MonoBehaviour
 				Destroy(addDestruct.gameObject);
 			}
 			
-			addDestruct = null;
 			addDestruct = GameObject.Find("b_" + addDes);
 			
 			if(addDestruct)
@@ -520,18 +519,18 @@ public class musicEditor : MonoBehaviour
 	/// </summary>
 	public virtual void dataImport()
 	{
-		string[] emptySpace = importData.Split(',');
-		int data_length = emptySpace.Length;
+		string[] songData = importData.Split(',');
+		int data_length = songData.Length;
 		
 		bool hasBass = false;
 		
 		
-		songTitle = emptySpace[0];
-		songTempo = emptySpace[1];
+		songTitle = songData[0];
+		songTempo = songData[1];
 		
 		for(int i = 2; i < data_length; i++)
 		{
-			string temp = emptySpace[i];
+			string temp = songData[i];
 			
 			if(temp != "Line2")
 			{
@@ -723,16 +722,15 @@ public class musicEditor : MonoBehaviour
 		   	tempNote.Clear();
 			
 		   	string loadBass = (string)songBass[loadCount];
-		   	string toBassStep1 = loadBass;
 			
-		   	if(toBassStep1.Length > 4)
+		   	if(loadBass.Length > 4)
 		   	{
-		   		tempBass = toBassStep1.Split('+');
+		   		tempBass = loadBass.Split('+');
 		   		bassArrayLength = tempBass.length;
 		   	}
 		   	else
 		   	{
-		   		tempBass.Push(toBassStep1);
+		   		tempBass.Push(loadBass);
 		   		bassArrayLength = 1;
 		   	}
 					
@@ -957,10 +955,8 @@ public class musicEditor : MonoBehaviour
 	{
 		CancelInvoke("playSong");
 		
-		float temptemp = editor_HUD.sliderTempo;
-		
 		// For example, a slider value of 3 gives a 0.3-second step.
-		tempoSpeed = temptemp / 10;
+		tempoSpeed = editor_HUD.sliderTempo / 10f;
 		
 			string noteFix = (string)currentSong[songNumber];
 		   	
@@ -1153,9 +1149,8 @@ public class musicEditor : MonoBehaviour
 	   			
 	   				tempTarget[overWriteNum] = noteKey + instru;
 	   				
-	   				float tempYgetter = noteY;
 	   				Vector3 fUP = currentNoteSelected.gameObject.transform.position;
-	   				fUP.y = tempYgetter;
+	   				fUP.y = noteY;
 	   				currentNoteSelected.gameObject.transform.position = fUP;
 	   				currentNoteSelected.name = "n" + noteNum + noteKey;
 	   				GameObject checkNoteS1 = null;
@@ -1202,9 +1197,8 @@ public class musicEditor : MonoBehaviour
 	   		{
 				Debug.Log("something unexpected happened with writeNote()");
 	   			
-	   			float tempYgetter = noteY;
 	   			Vector3 fUP = currentNoteSelected.gameObject.transform.position;
-	   			fUP.y = tempYgetter;
+	   			fUP.y = noteY;
 	   			currentNoteSelected.gameObject.transform.position = fUP;
 	   			currentNoteSelected.name = "n" + noteNum + noteKey;
 	   			GameObject checkNoteS2 = null;
@@ -1310,9 +1304,8 @@ public class musicEditor : MonoBehaviour
 	   			
 	   				tempTarget[overWriteNum] = noteKey + instru;
 	   				
-	   				float tempYgetter = noteY;
 	   				Vector3 fUP = currentBassSelected.gameObject.transform.position;
-	   				fUP.y = tempYgetter;
+	   				fUP.y = noteY;
 	   				currentBassSelected.gameObject.transform.position = fUP;
 	   				currentBassSelected.name = "b" + noteNum + noteKey;
 	   				GameObject checkNoteS1 = null;
@@ -1356,9 +1349,8 @@ public class musicEditor : MonoBehaviour
 	   		{
 				Debug.Log("something unexpected happened with writeBass()");
 	   			
-	   			float tempYgetter = noteY;
 	   			Vector3 fUP = currentBassSelected.gameObject.transform.position;
-	   			fUP.y = tempYgetter;
+	   			fUP.y = noteY;
 	   			currentBassSelected.gameObject.transform.position = fUP;
 	   			currentBassSelected.name = "b" + noteNum + noteKey;
 	   			GameObject checkB2 = null;
@@ -1457,7 +1449,7 @@ public class musicEditor : MonoBehaviour
 		{
 			float createX = h * bar_gapping + backboard_x;
 				
-			aBar = (GameObject)Instantiate( bars, new Vector3((float)createX, createY - bar_offset_Y, 5), transform.rotation);
+			aBar = (GameObject)Instantiate( bars, new Vector3(createX, createY - bar_offset_Y, 5), transform.rotation);
 			aBar.name = lineNumber + (h + "bar");
 				
 			for(int j = 1; j <= notes_perBar; j++)
@@ -1474,7 +1466,7 @@ public class musicEditor : MonoBehaviour
 				
 				float cCreate = createX + j * note_gapping;
 					
-				GameObject blockObj = (GameObject)Instantiate(noteSection, new Vector3((float)cCreate, createY - 5, 5), transform.rotation);
+				GameObject blockObj = (GameObject)Instantiate(noteSection, new Vector3(cCreate, createY - 5, 5), transform.rotation);
 					
 				blockObj.name = "n_" + bCreate;
 				
@@ -1504,7 +1496,7 @@ public class musicEditor : MonoBehaviour
 						
 						for(int noteArrayP = 0; noteArrayP < noteArrayLength; noteArrayP++)
 						{
-							float dontCare = 0.0f;
+							float noteY = 0.0f;
 							
 		   					string aMember = (string)tempNote[noteArrayP];
 			
@@ -1518,18 +1510,18 @@ public class musicEditor : MonoBehaviour
 							if(isNote != null)
 							{
 								isNote.GetComponent<Renderer>().material = noteColor(noteMatKey);
-								notelineScript uponIt;
+								notelineScript keyScript;
 								
-								uponIt = isNote.GetComponent("notelineScript") as notelineScript;
+								keyScript = isNote.GetComponent("notelineScript") as notelineScript;
 								
-								uponIt.onOff = true;
-								uponIt.myInstrument = instruMatKey;
+								keyScript.onOff = true;
+								keyScript.myInstrument = instruMatKey;
 								
-								dontCare = isNote.transform.position.y;
+								noteY = isNote.transform.position.y;
 							}
 							
 			   				// If the key object is not found, the icon is still created at y 0.
-			   				GameObject newNote = (GameObject)Instantiate(noteObj, new Vector3((float)cCreate, dontCare, 4), transform.rotation);
+			   				GameObject newNote = (GameObject)Instantiate(noteObj, new Vector3(cCreate, noteY, 4), transform.rotation);
 							
 						   	newNote.name = "n" + bCreate + noteMatKey;
 			
@@ -1590,7 +1582,7 @@ public class musicEditor : MonoBehaviour
 		{
 			float createBX = bh * bar_gapping + backboard_x;
 				
-			whatsBassBar = (GameObject)Instantiate( bars, new Vector3((float)createBX, createBY - bar_offset_Y, 5), transform.rotation);
+			whatsBassBar = (GameObject)Instantiate( bars, new Vector3(createBX, createBY - bar_offset_Y, 5), transform.rotation);
 			whatsBassBar.name = lineNumber + (bh + "bassbar");
 				
 			for(int bj = 1; bj <= notes_perBar; bj++)
@@ -1605,7 +1597,7 @@ public class musicEditor : MonoBehaviour
 				
 				float cbCreate = createBX + bj * note_gapping;
 					
-				GameObject bassBlockObj = (GameObject)Instantiate(bassSection, new Vector3((float)cbCreate, createBY - 5, 5), transform.rotation);
+				GameObject bassBlockObj = (GameObject)Instantiate(bassSection, new Vector3(cbCreate, createBY - 5, 5), transform.rotation);
 					
 				bassBlockObj.name = "b_" + bbCreate;
 				
@@ -1635,7 +1627,7 @@ public class musicEditor : MonoBehaviour
 						
 						for(int bassArrayP = 0; bassArrayP < bassArrayLength; bassArrayP++)
 						{
-							float dontCare2 = 0.0f;
+							float bassY = 0.0f;
 							
 		   					string aBMember = (string)tempBass[bassArrayP];
 							
@@ -1649,18 +1641,18 @@ public class musicEditor : MonoBehaviour
 							if(isBass != null)
 							{
 								isBass.GetComponent<Renderer>().material = noteColor(bNoteMatKey);
-								basslineScript isIt;
+								basslineScript bassKeyScript;
 								
-								isIt = isBass.GetComponent("basslineScript") as basslineScript;
+								bassKeyScript = isBass.GetComponent("basslineScript") as basslineScript;
 								
-								isIt.onOff = true;
-								isIt.myInstrument = bInstruMatKey;
+								bassKeyScript.onOff = true;
+								bassKeyScript.myInstrument = bInstruMatKey;
 								
-								dontCare2 = isBass.transform.position.y;
+								bassY = isBass.transform.position.y;
 							}
 							
 						
-							GameObject whatBassNote = (GameObject)Instantiate(noteObj, new Vector3((float)cbCreate, dontCare2, 4), transform.rotation);
+							GameObject whatBassNote = (GameObject)Instantiate(noteObj, new Vector3(cbCreate, bassY, 4), transform.rotation);
 					   	
 							whatBassNote.name = "b" + bbCreate + bNoteMatKey;
 			
@@ -1773,7 +1765,7 @@ public class musicEditor : MonoBehaviour
 				float createX = q * bar_gapping + backboard_x;
 				
 				
-				newBar = (GameObject)Instantiate(bars, new Vector3((float)createX, createY - bar_offset_Y, 5), transform.rotation);
+				newBar = (GameObject)Instantiate(bars, new Vector3(createX, createY - bar_offset_Y, 5), transform.rotation);
 				newBar.name = totalLines + (q + "bar");
 				
 				
@@ -1800,7 +1792,7 @@ public class musicEditor : MonoBehaviour
 					float createX2 = createX + r * note_gapping;
 					
 					
-					GameObject blockObj = (GameObject)Instantiate(noteSection, new Vector3((float)createX2, createY - 5, 5), transform.rotation);
+					GameObject blockObj = (GameObject)Instantiate(noteSection, new Vector3(createX2, createY - 5, 5), transform.rotation);
 					
 					blockObj.name = "n_"+ aCreate;
 					
@@ -1880,7 +1872,7 @@ public class musicEditor : MonoBehaviour
 				float bCreateX = s * bar_gapping + backboard_x;
 				
 				
-				newBBar = (GameObject)Instantiate(bars, new Vector3((float)bCreateX, createBY - bar_offset_Y, 5), transform.rotation);
+				newBBar = (GameObject)Instantiate(bars, new Vector3(bCreateX, createBY - bar_offset_Y, 5), transform.rotation);
 				newBBar.name = totalBassLines + (s + "bassbar");
 				
 				
@@ -1904,7 +1896,7 @@ public class musicEditor : MonoBehaviour
 					float bCreateX2 = bCreateX + t * note_gapping;
 					
 					
-					GameObject bassBlockObj = (GameObject)Instantiate(bassSection, new Vector3((float)bCreateX2, createBY - 5, 5), transform.rotation);
+					GameObject bassBlockObj = (GameObject)Instantiate(bassSection, new Vector3(bCreateX2, createBY - 5, 5), transform.rotation);
 					
 					bassBlockObj.name = "b_"+ aCreate;
 					
@@ -1953,11 +1945,7 @@ public class musicEditor : MonoBehaviour
 		
 		getTexture = GameObject.Find("instrument_piano");
 		
-		music_loader tName;
-		
-		tName = getTexture.gameObject.GetComponent("music_loader") as music_loader;
-		
-		music_loader my_l = tName;
+		music_loader my_l = getTexture.gameObject.GetComponent("music_loader") as music_loader;
 		
 		switch(instrument)
 		{
@@ -2053,7 +2041,7 @@ public class musicEditor : MonoBehaviour
 		
 		RaycastHit rayHit;
 		
-		GameObject notePuzzle = null;
+		GameObject hitKey = null;
 		
 		if(Physics.Raycast(userRayShoot, out rayHit, Mathf.Infinity))
 		{
@@ -2062,11 +2050,11 @@ public class musicEditor : MonoBehaviour
 			if(rayHit.transform.gameObject.tag == "note1")
 			{
 				
-				notePuzzle = rayHit.transform.gameObject;
+				hitKey = rayHit.transform.gameObject;
 				
 				notelineScript n2s;
 				
-				n2s = notePuzzle.GetComponent("notelineScript") as notelineScript;
+				n2s = hitKey.GetComponent("notelineScript") as notelineScript;
 				
 				n2s.setNote();
 					
@@ -2077,11 +2065,11 @@ public class musicEditor : MonoBehaviour
 			else if(rayHit.transform.gameObject.tag == "note2")
 			{
 				
-				notePuzzle = rayHit.transform.gameObject;
+				hitKey = rayHit.transform.gameObject;
 				
 				basslineScript b2s;
 				
-				b2s = notePuzzle.GetComponent("basslineScript") as basslineScript;
+				b2s = hitKey.GetComponent("basslineScript") as basslineScript;
 				
 				b2s.setNote();
 				
